@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour {
+	
+	
+	/// <summary>
+	/// Awake sets this as the shared instance; if several exist, the last one to wake wins.
+	/// </summary>
+	public static SoundManager instance;
+	
+	[Header("Audio Source")]
+	public AudioSource ManagerAudio;
+	public AudioClip CraneSound;
+	public AudioClip ExplosionSound;
+	public AudioClip DrillSound;
+	public AudioClip ScrewDriverSound;
+	public AudioClip MixerSound;
+    public AudioClip idletruck;
+
+
+	public AudioClip[] CharSound;
+	
+	void Awake()
+	{
+		
+		instance =  this;
+	}
+	
+	public void PlaySound(AudioClip x)
+	{
+		// One-shot clips overlap each other and any loop running on the same source.
+		ManagerAudio.PlayOneShot(x);
+		
+	}
+	
+	
+	public void PlayLoop(AudioClip x)
+	{
+		ManagerAudio.clip = x;
+		ManagerAudio.Play();
+	}
+	
+	/// <summary>
+	/// The clip argument is ignored; whatever is playing on ManagerAudio stops.
+	/// </summary>
+	public void StopLoop(AudioClip x)
+	{		
+		ManagerAudio.Stop ();
+		
+		
+		ManagerAudio.clip = null;
+	}
+	
+
+}
