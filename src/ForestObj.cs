@@ -232,7 +232,7 @@ public class ForestObj : MonoBehaviour {
 	}
 	public void UpC()
 	{
-		
+		StartCoroutine(Up());
 	}
 
 	public IEnumerator Up()

@@ -120,6 +120,7 @@ public class ScrewsFitDrag : MonoBehaviour {
                     gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
                     gameObject.transform.localPosition = DummyObj.transform.localPosition;
                     gameObject.transform.GetChild(0).gameObject.SetActive(true);
+                    GameObject.Find("Controller").GetComponent<ScrewsFitObj>().NextOk();
                 }
             }
         }
