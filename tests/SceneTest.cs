@@ -8,11 +8,16 @@ using Xunit;
 
 public abstract class SceneTest
 {
-    protected SceneTest()
+    protected SceneTest() { NewScene(); }
+
+    protected static void NewScene()
     {
         Host.Reset();
         Add<Camera>("Main Camera").gameObject.tag = "MainCamera";
     }
+
+    protected static void Near(Vector3 expected, Vector3 actual, float within = 0.05f) =>
+        Assert.True(Vector2.Distance(expected, actual) < within && System.Math.Abs(expected.z - actual.z) < within, $"expected {expected}, got {actual}");
 
     protected static GameObject Obj(string name, GameObject parent = null, bool active = true)
     {
