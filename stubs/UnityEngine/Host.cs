@@ -16,6 +16,8 @@ namespace UnityEngine
 
         static void Frame()
         {
+            // What the host's messages destroyed between frames goes first, as it would at the end of their frame.
+            World.FlushDestroys();
             Time.deltaTime = 1f / 60;
             Time.now += 1.0 / 60;
             Time.frameCount++;
