@@ -183,7 +183,7 @@ namespace UnityEngine
         }
     }
 
-    public class Coroutine
+    class Coroutine
     {
         internal IEnumerator routine;
         internal int readyFrame;
@@ -234,7 +234,7 @@ namespace UnityEngine
 
         internal List<Transform> Siblings => parentTransform == null ? World.roots : parentTransform.children;
 
-        public Vector3 lossyScale => parentTransform == null ? localScale : Mul(parentTransform.lossyScale, localScale);
+        internal Vector3 lossyScale => parentTransform == null ? localScale : Mul(parentTransform.lossyScale, localScale);
 
         public Vector3 eulerAngles
         {
