@@ -168,8 +168,7 @@ namespace UnityEngine
             foreach (var c in coroutines.ToList())
             {
                 if (!Live) { coroutines.Clear(); return; }
-                if (c.done) coroutines.Remove(c);
-                else if (Time.frameCount >= c.readyFrame && Time.now >= c.resumeAt - 1e-6) c.Step();
+                if (!c.done && Time.frameCount >= c.readyFrame && Time.now >= c.resumeAt - 1e-6) c.Step();
             }
             coroutines.RemoveAll(c => c.done);
         }
