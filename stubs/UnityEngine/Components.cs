@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's built-in components (not Unity's code): no drawing, sound or
 // physics, only the state the game's scripts set and read.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -68,17 +67,7 @@ namespace UnityEngine
         public float orthographicSize = 5;
 
         /// <summary>The camera of the first active object tagged "MainCamera".</summary>
-        public static Camera main => Tagged(World.roots);
-
-        static Camera Tagged(List<Transform> level)
-        {
-            foreach (var t in level.Where(t => t.gameObject.activeInHierarchy))
-            {
-                var c = t.gameObject.tag == "MainCamera" ? t.gameObject.GetComponent<Camera>() : null;
-                if ((c ??= Tagged(t.children)) != null) return c;
-            }
-            return null;
-        }
+        public static Camera main => World.Find(World.roots, g => g.tag == "MainCamera" && g.GetComponent<Camera>() != null)?.GetComponent<Camera>();
 
         /// <summary>Maps pixels of the screen onto the orthographic view centred on the camera.</summary>
         public Vector3 ScreenToWorldPoint(Vector3 p)

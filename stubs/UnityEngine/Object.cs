@@ -97,7 +97,7 @@ namespace UnityEngine
             foreach (var b in components.OfType<MonoBehaviour>().ToList()) b.Call(methodName, value);
         }
 
-        public static GameObject Find(string name) => World.Find(World.roots, name);
+        public static GameObject Find(string name) => World.Find(World.roots, g => g.name == name);
 
         internal GameObject Copy(Transform parent)
         {
@@ -269,13 +269,14 @@ namespace UnityEngine
         internal static readonly List<Transform> roots = new List<Transform>();
         internal static readonly List<Object> pending = new List<Object>();
 
-        internal static GameObject Find(List<Transform> level, string name)
+        /// <summary>The first object, depth first, that is active in the hierarchy and matches.</summary>
+        internal static GameObject Find(List<Transform> level, Func<GameObject, bool> match)
         {
             foreach (var t in level)
             {
                 if (!t.gameObject.activeInHierarchy) continue;
-                if (t.gameObject.name == name) return t.gameObject;
-                var found = Find(t.children, name);
+                if (match(t.gameObject)) return t.gameObject;
+                var found = Find(t.children, match);
                 if (found != null) return found;
             }
             return null;
