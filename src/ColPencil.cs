@@ -33,13 +33,16 @@ public class ColPencil : MonoBehaviour {
 			// Destroy is deferred to the frame's end, so the wait lets childCount drop before it
 			// is checked.
 			yield return new WaitForSeconds (0.0001f);
-		if (GameObject.Find ("Masks").transform.childCount == 0) {
+		GameObject masks = GameObject.Find ("Masks");
+		if (masks != null && masks.transform.childCount == 0) {
 
 
 			count++;
 
 				Destroy (GameObject.Find ("Masks").transform.parent.gameObject.transform.GetChild (0).gameObject);
 				Destroy (GameObject.Find ("Masks"));
+				// Hidden at once, so a touch handled in the same frame counts no second pass.
+				masks.SetActive (false);
 				// First pass shows the mark on the current wood.
 				if (count == 1) {
 					Woods [TimberMarkObj.Woodcount].transform.GetChild (1).gameObject.transform.GetChild (0).gameObject.SetActive (true);

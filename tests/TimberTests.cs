@@ -29,6 +29,8 @@ public class TimberTests : SceneTest
                 masks[w, p].tag = "mask";
             }
         }
+        var twin = Obj("Mask", masks[0, 0].transform.parent.gameObject);
+        twin.tag = "mask";
         Add<TimberMarkObj>("Controller");
         Finals();
         Host.Play(0.1f);
@@ -41,9 +43,12 @@ public class TimberTests : SceneTest
         for (int w = 0; w < 3; w++)
         {
             tip.gameObject.SendMessage("OnTriggerEnter", masks[w, 0].AddComponent<BoxCollider>());
+            // The first pass's last two masks are touched in one frame: one pass is counted.
+            if (w == 0) tip.gameObject.SendMessage("OnTriggerEnter", twin.AddComponent<BoxCollider>());
             Host.Play(0.1f);
             Assert.True(chalk.isPlaying);
             Assert.True(tip.Woods[w].transform.GetChild(1).GetChild(0).gameObject.activeSelf);
+            Assert.True(tip.Woods[w].activeSelf);
             tip.gameObject.SendMessage("OnTriggerEnter", masks[w, 1].AddComponent<BoxCollider>());
             Host.Play(0.1f);
             Assert.Null(pencil.GetComponent<TimberMarkDrag>());
@@ -56,6 +61,9 @@ public class TimberTests : SceneTest
         }
         Assert.True(Finished());
         Assert.Null(pencil.GetComponent<TimberMarkDrag>());
+        // A touch after the last masks are gone finds no "Masks" and changes nothing.
+        tip.gameObject.SendMessage("OnTriggerEnter", Obj("Table").AddComponent<BoxCollider>());
+        Host.Play(0.1f);
         GameObject.Find("Controller").SendMessage("OnNextBtn");
         Assert.Equal("7TimberCutting", Application.loadedLevelName);
     }
