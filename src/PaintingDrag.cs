@@ -80,7 +80,8 @@ public class PaintingDrag : MonoBehaviour {
         // picked up.
         Destroy(this.gameObject.GetComponent<PaintingDrag>());
         Destroy(this.gameObject.GetComponent<selectEffect>());
-        Destroy(this.gameObject.GetComponent<BoxCollider>());
+        // The collider goes a moment later, once the drag that requires it is gone.
+        Destroy(this.gameObject.GetComponent<BoxCollider>(), 0.0001f);
 
     }
 

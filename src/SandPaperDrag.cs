@@ -78,7 +78,8 @@ public class SandPaperDrag : MonoBehaviour {
 
         Destroy(this.gameObject.GetComponent<SandPaperDrag>());
         Destroy(this.gameObject.GetComponent<selectEffect>());
-        Destroy(this.gameObject.GetComponent<BoxCollider>());
+        // The collider goes a moment later, once the drag that requires it is gone.
+        Destroy(this.gameObject.GetComponent<BoxCollider>(), 0.0001f);
 
     }
 

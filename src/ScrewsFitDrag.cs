@@ -79,7 +79,8 @@ public class ScrewsFitDrag : MonoBehaviour {
     {
 		Destroy (gameObject.GetComponent<ScrewsFitDrag> ());
 		Destroy (gameObject.GetComponent<selectEffect> ());
-        Destroy(gameObject.GetComponent<BoxCollider>());
+        // The collider goes a moment later, once the drag that requires it is gone.
+        Destroy(gameObject.GetComponent<BoxCollider>(), 0.0001f);
     }
 
     void OnMouseDrag()

@@ -56,7 +56,8 @@ public class TimberMarkDrag : MonoBehaviour {
     void OnEnableFalse()
     {
 		Destroy (gameObject.GetComponent<TimberMarkDrag> ());
-		Destroy(gameObject.GetComponent<BoxCollider>());
+		// The collider goes a moment later, once the drag that requires it is gone.
+		Destroy(gameObject.GetComponent<BoxCollider>(), 0.0001f);
         this.gameObject.SetActive(false);
         
         

@@ -32,6 +32,7 @@ namespace UnityEngine
         /// <summary>Clears the world between runs: objects, tweens, clock, pointer and loaded level.</summary>
         public static void Reset()
         {
+            World.later.Clear();
             World.pending.AddRange(World.roots.Select(t => t.gameObject));
             World.FlushDestroys();
             Time.now = 0;

@@ -22,6 +22,9 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object o) { if (o) World.pending.Add(o); }
 
+        /// <summary>Takes effect at the end of the first frame that ends t seconds or more from now.</summary>
+        public static void Destroy(Object o, float t) { if (o) World.later.Add((o, Time.now + t)); }
+
         public static Object Instantiate(Object original)
         {
             var copy = ((GameObject)original).Copy(null);
@@ -268,6 +271,7 @@ namespace UnityEngine
     {
         internal static readonly List<Transform> roots = new List<Transform>();
         internal static readonly List<Object> pending = new List<Object>();
+        internal static readonly List<(Object o, double at)> later = new List<(Object, double)>();
 
         /// <summary>The first object, depth first, that is active in the hierarchy and matches.</summary>
         internal static GameObject Find(List<Transform> level, Func<GameObject, bool> match)
@@ -293,6 +297,8 @@ namespace UnityEngine
 
         internal static void FlushDestroys()
         {
+            pending.AddRange(later.Where(l => l.at <= Time.now).Select(l => l.o));
+            later.RemoveAll(l => l.at <= Time.now);
             var list = pending.ToList();
             pending.Clear();
             foreach (var o in list) Kill(o);
