@@ -22,7 +22,7 @@ public class NailedDrag : MonoBehaviour
     private Vector3 Result;
     public Vector3 CPosition;
     private float Diff;
-    private int a = 0;
+    private int moveState = 0;
 
     float val;
     bool onetime;
@@ -104,17 +104,17 @@ public class NailedDrag : MonoBehaviour
         this.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
 
         
-        // cPos records the position of the previous drag frame; a flips back to 0 whenever the
-        // object moved since then.
-        if(a==0)
+        // cPos records the position of the previous drag frame; moveState flips back to 0 whenever
+        // the object moved since then.
+        if(moveState==0)
         {
             cPos = this.transform.localPosition;
-            a = 1;
+            moveState = 1;
         }
 
         if(cPos != this.transform.localPosition)
         {
-            a = 0;
+            moveState = 0;
         }
 
 

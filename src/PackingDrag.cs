@@ -23,7 +23,7 @@ public class PackingDrag : MonoBehaviour {
     /// <summary>
     /// Static, so the frame-change flag is shared by every PackingDrag instance.
     /// </summary>
-    public static int a = 0;
+    public static int moveState = 0;
 
     float val;
     bool onetime;
@@ -90,15 +90,15 @@ public class PackingDrag : MonoBehaviour {
         this.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
 
 
-        if (a == 0)
+        if (moveState == 0)
         {
             cPos = this.transform.localPosition;
-            a = 1;
+            moveState = 1;
         }
 
         if (cPos != this.transform.localPosition)
         {
-            a = 0;
+            moveState = 0;
         }
 
 

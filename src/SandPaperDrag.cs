@@ -20,7 +20,7 @@ public class SandPaperDrag : MonoBehaviour {
     private Vector3 Result;
     public Vector3 CPosition;
     private float Diff;
-    public static int a = 0;
+    public static int moveState = 0;
 
     float val;
     bool onetime;
@@ -91,15 +91,15 @@ public class SandPaperDrag : MonoBehaviour {
 
         this.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
 
-        if (a == 0)
+        if (moveState == 0)
         {
             cPos = this.transform.localPosition;
-            a = 1;
+            moveState = 1;
         }
 
         if (cPos != this.transform.localPosition)
         {
-            a = 0;
+            moveState = 0;
         }
 
         if (this.ActionMoveEvent != null)

@@ -3,8 +3,8 @@ using DG.Tweening;
 using System;
 
 /// <summary>
-/// Grows while a "Holder" stays in contact and SandPaperDrag.a is 0; at 0.8 the part is done, shows
-/// NextBtn and plays a random final effect.
+/// Grows while a "Holder" stays in contact and SandPaperDrag.moveState is 0; at 0.8 the part is
+/// done, shows NextBtn and plays a random final effect.
 /// </summary>
 public class SteelCol : MonoBehaviour {
 	float count;
@@ -19,7 +19,7 @@ public class SteelCol : MonoBehaviour {
 		
 	}
 	void OnTriggerStay(Collider col)
-	{if (col.gameObject.tag == "Holder" && SandPaperDrag.a==0)
+	{if (col.gameObject.tag == "Holder" && SandPaperDrag.moveState==0)
 		{
 			// Rises 0.2 per second of contact, so about 4 seconds of sanding reach the 0.8
 			// threshold.
