@@ -117,7 +117,7 @@ public class ForestObj : MonoBehaviour {
 				
 		    }
 
-				GameObject Piece = Instantiate(PiecePrefab) as GameObject;
+				GameObject Piece = Instantiate(PiecePrefab);
 				// The world position of the cut mark is used so the log spawns where the axe hit.
 				Piece.transform.localPosition = cutt.transform.position;
 
@@ -203,7 +203,7 @@ public class ForestObj : MonoBehaviour {
 				
 		    }
 
-				GameObject Piece = Instantiate(PiecePrefab) as GameObject;
+				GameObject Piece = Instantiate(PiecePrefab);
 				Piece.transform.localPosition = cutt.transform.position;
 
 				// Random.Range accepts reversed bounds, so this still gives a value between -402

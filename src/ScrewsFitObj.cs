@@ -27,7 +27,7 @@ public class ScrewsFitObj : MonoBehaviour
     IEnumerator NailClick()
     {
         yield return new WaitForSeconds(0.0f);
-        GameObject Naai = Instantiate(NailPrefab) as GameObject;
+        GameObject Naai = Instantiate(NailPrefab);
         Naai.name = NailPrefab.name;
 		// The new piece jumps into its tray over 0.4 s; dragging is added only after 0.45 s so it
 		// cannot be grabbed mid-jump.
@@ -42,7 +42,7 @@ public class ScrewsFitObj : MonoBehaviour
     IEnumerator ScrewClick()
     {
         yield return new WaitForSeconds(0.0f);
-        GameObject Scree = Instantiate(ScrewPrefab) as GameObject;
+        GameObject Scree = Instantiate(ScrewPrefab);
         Scree.name = ScrewPrefab.name;
 		Scree.transform.DOLocalJump(GameObject.Find("ScrewLoc").transform.position, 2f,1,0.4f).SetDelay(0f).SetEase(Ease.Linear).OnComplete(()=>{
 		});

@@ -25,12 +25,12 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the first frame that ends t seconds or more from now.</summary>
         public static void Destroy(Object o, float t) { if (o) World.later.Add((o, Time.now + t)); }
 
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            var copy = ((GameObject)original).Copy(null);
+            var copy = (original as GameObject).Copy(null);
             copy.name = original.name + "(Clone)";
             copy.Wake();
-            return copy;
+            return copy as T;
         }
 
         public static void DontDestroyOnLoad(Object o) { ((o as Component)?.gameObject ?? (GameObject)o).keep = true; }
