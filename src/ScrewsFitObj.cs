@@ -27,29 +27,29 @@ public class ScrewsFitObj : MonoBehaviour
     IEnumerator NailClick()
     {
         yield return new WaitForSeconds(0.0f);
-        GameObject Naai = Instantiate(NailPrefab);
-        Naai.name = NailPrefab.name;
+        GameObject nail = Instantiate(NailPrefab);
+        nail.name = NailPrefab.name;
 		// The new piece jumps into its tray over 0.4 s; dragging is added only after 0.45 s so it
 		// cannot be grabbed mid-jump.
-		Naai.transform.DOLocalJump(GameObject.Find("NailLoc").transform.position, 2f,1,0.4f).SetDelay(0f).SetEase(Ease.Linear).OnComplete(()=>{
+		nail.transform.DOLocalJump(GameObject.Find("NailLoc").transform.position, 2f,1,0.4f).SetDelay(0f).SetEase(Ease.Linear).OnComplete(()=>{
 		}); 
         yield return new WaitForSeconds(0.45f);
 
-		Naai.AddComponent<ScrewsFitDrag>();
-		Naai.AddComponent<selectEffect>();
+		nail.AddComponent<ScrewsFitDrag>();
+		nail.AddComponent<selectEffect>();
     }
 
     IEnumerator ScrewClick()
     {
         yield return new WaitForSeconds(0.0f);
-        GameObject Scree = Instantiate(ScrewPrefab);
-        Scree.name = ScrewPrefab.name;
-		Scree.transform.DOLocalJump(GameObject.Find("ScrewLoc").transform.position, 2f,1,0.4f).SetDelay(0f).SetEase(Ease.Linear).OnComplete(()=>{
+        GameObject screw = Instantiate(ScrewPrefab);
+        screw.name = ScrewPrefab.name;
+		screw.transform.DOLocalJump(GameObject.Find("ScrewLoc").transform.position, 2f,1,0.4f).SetDelay(0f).SetEase(Ease.Linear).OnComplete(()=>{
 		});
         yield return new WaitForSeconds(0.45f);
 
-        Scree.AddComponent<ScrewsFitDrag>();
-		Scree.AddComponent<selectEffect>();
+        screw.AddComponent<ScrewsFitDrag>();
+		screw.AddComponent<selectEffect>();
     }
 
     public void NextOk()
