@@ -26,7 +26,7 @@ public class NailedDrag : MonoBehaviour
 
     float val;
     bool onetime;
-    GameObject PCutter;
+    GameObject GluePoint;
 
     void Start()
     {
@@ -122,15 +122,15 @@ public class NailedDrag : MonoBehaviour
         {
             for (int i = 0; i < GameObject.Find("GlueColl").transform.childCount; i++)
             {
-                PCutter = GameObject.Find("GlueColl").transform.GetChild(i).gameObject;
-                Dis = Vector2.Distance(this.gameObject.transform.position, (PCutter.transform.position));
+                GluePoint = GameObject.Find("GlueColl").transform.GetChild(i).gameObject;
+                Dis = Vector2.Distance(this.gameObject.transform.position, (GluePoint.transform.position));
                 // A glue point counts once the gun centre is within 0.2 world units; it is
                 // unparented so later scans of GlueColl no longer see it.
                 if (Dis < 0.2f)
                 {
-                    PCutter.transform.parent = null;
-                    PCutter.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-                    PCutter.transform.GetChild(0).gameObject.SetActive(true);
+                    GluePoint.transform.parent = null;
+                    GluePoint.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+                    GluePoint.transform.GetChild(0).gameObject.SetActive(true);
 
                     NailedObj.Gluecount++;
 

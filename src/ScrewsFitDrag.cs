@@ -15,7 +15,7 @@ public class ScrewsFitDrag : MonoBehaviour {
 
     public int Sort;
     float Dis;
-    GameObject DummyObj;
+    GameObject Hole;
 
     public event System.Action ActionDownEvent;
     public event System.Action ActionMoveEvent;
@@ -106,20 +106,20 @@ public class ScrewsFitDrag : MonoBehaviour {
         {
             for (int i = 0; i < GameObject.Find("Pinned").transform.childCount; i++)
             {
-                DummyObj = GameObject.Find("Pinned").transform.GetChild(i).gameObject;
-                Dis = Vector2.Distance(gameObject.transform.position, DummyObj.transform.position);
+                Hole = GameObject.Find("Pinned").transform.GetChild(i).gameObject;
+                Dis = Vector2.Distance(gameObject.transform.position, Hole.transform.position);
                 // A hole counts as hit once the piece is within 0.5 world units of it.
                 if (Dis < 0.5f)
                 {
                     // The hole is unparented so it leaves Pinned and cannot be matched again on a
                     // later drag.
-                    DummyObj.transform.parent = null;
+                    Hole.transform.parent = null;
                     OnEnableFalse();
-                    DummyObj.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
+                    Hole.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
                     // Both the hole marker and the piece are hidden; the piece's first child is
                     // shown in their place.
                     gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
-                    gameObject.transform.localPosition = DummyObj.transform.localPosition;
+                    gameObject.transform.localPosition = Hole.transform.localPosition;
                     gameObject.transform.GetChild(0).gameObject.SetActive(true);
                     GameObject.Find("Controller").GetComponent<ScrewsFitObj>().NextOk();
                 }
