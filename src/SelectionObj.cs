@@ -10,7 +10,7 @@ public class SelectionObj : MonoBehaviour {
     public Sprite DoorOpen;
     public Sprite DoorClose;
 
-    private int ThinkNmbr, custNmbr, Dcheck, CCheck;
+    private int ThinkNmbr, custNmbr;
     // Use this for initialization
     void Start()
     {
@@ -21,10 +21,7 @@ public class SelectionObj : MonoBehaviour {
        ThinkNmbr = Random.Range(0, 4);
        custNmbr = Random.Range(0, 2);
 
-        Dcheck = ThinkNmbr;
-        CCheck = custNmbr;
-
-        CheckD();
+        CheckThinkNmbr();
         GameManager.Instance.ChrctrNmbr = custNmbr;
         GameObject.Find("Custs").transform.GetChild(GameManager.Instance.ChrctrNmbr).gameObject.SetActive(true);
 
@@ -41,17 +38,16 @@ public class SelectionObj : MonoBehaviour {
     /// Rerolls until the item differs from the one kept in GameManager, so the same item never
     /// comes twice in a row.
     /// </summary>
-    void CheckD()
+    void CheckThinkNmbr()
     {
-        if (Dcheck != GameManager.Instance.ThinkNmbr)
+        if (ThinkNmbr != GameManager.Instance.ThinkNmbr)
         {
             GameManager.Instance.ThinkNmbr = ThinkNmbr;
         }
         else
         {
             ThinkNmbr = Random.Range(0, 4);
-            Dcheck = ThinkNmbr;
-            CheckD();
+            CheckThinkNmbr();
         }
     }
 	
