@@ -26,24 +26,24 @@ public class SoundManager : MonoBehaviour {
 		instance =  this;
 	}
 	
-	public void PlaySound(AudioClip x)
+	public void PlaySound(AudioClip clip)
 	{
 		// One-shot clips overlap each other and any loop running on the same source.
-		ManagerAudio.PlayOneShot(x);
+		ManagerAudio.PlayOneShot(clip);
 		
 	}
 	
 	
-	public void PlayLoop(AudioClip x)
+	public void PlayLoop(AudioClip clip)
 	{
-		ManagerAudio.clip = x;
+		ManagerAudio.clip = clip;
 		ManagerAudio.Play();
 	}
 	
 	/// <summary>
 	/// The clip argument is ignored; whatever is playing on ManagerAudio stops.
 	/// </summary>
-	public void StopLoop(AudioClip x)
+	public void StopLoop(AudioClip clip)
 	{		
 		ManagerAudio.Stop ();
 		
