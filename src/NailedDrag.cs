@@ -90,7 +90,7 @@ public class NailedDrag : MonoBehaviour
 
     void OnEnableFalse()
     {
-        this.transform.gameObject.transform.parent = null;
+        this.transform.parent = null;
         this.gameObject.SetActive(false);
 
     }

@@ -76,7 +76,7 @@ public class PackingDrag : MonoBehaviour {
 
     void OnEnableFalse()
     {
-        this.transform.gameObject.transform.parent = null;
+        this.transform.parent = null;
         this.gameObject.SetActive(false);
 
     }

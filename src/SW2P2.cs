@@ -20,19 +20,19 @@ public class SW2P2 : MonoBehaviour {
         // Each step starts in the previous tween's OnComplete, so the moves and turns run strictly
         // one after another. Eleven steps of about one second each, the first 1.5 s, give roughly
         // 11.5 s per pass.
-        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-6.748f, 0.395f, 0), 1.5f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+        transform.parent.DOLocalMove (new Vector3 (-6.748f, 0.395f, 0), 1.5f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
             // Z angles are absolute local rotations, and RotateMode.Fast takes the shortest way to
             // each one, so the saw turns to face each new edge of the path.
-            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 42.82f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-7.35f, -0.15f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                    transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 93.5f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-7.35f, -0.53f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 179.9f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-2.95f, -0.53f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                    transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 269.6f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-2.95f, -0.143f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 316.9f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-3.517f, 0.392f, 0), 1).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+            transform.parent.DOLocalRotate (new Vector3 (0, 0, 42.82f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                transform.parent.DOLocalMove (new Vector3 (-7.35f, -0.15f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                    transform.parent.DOLocalRotate (new Vector3 (0, 0, 93.5f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                        transform.parent.DOLocalMove (new Vector3 (-7.35f, -0.53f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                            transform.parent.DOLocalRotate (new Vector3 (0, 0, 179.9f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                transform.parent.DOLocalMove (new Vector3 (-2.95f, -0.53f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                    transform.parent.DOLocalRotate (new Vector3 (0, 0, 269.6f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                        transform.parent.DOLocalMove (new Vector3 (-2.95f, -0.143f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                            transform.parent.DOLocalRotate (new Vector3 (0, 0, 316.9f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                                transform.parent.DOLocalMove (new Vector3 (-3.517f, 0.392f, 0), 1).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
                                                     // The coroutine is started before the part is
                                                     // hidden. It belongs to this component, so it keeps
                                                     // running while this object stays active.

@@ -14,15 +14,15 @@ public class SW3P1 : MonoBehaviour {
     // Start is called before the first frame update
     void Start () {
         part.SetActive (true);
-        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-7.28f, -0.62f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-7.28f, -1.73f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                    transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 180f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-4.61f, -1.73f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+        transform.parent.DOLocalMove (new Vector3 (-7.28f, -0.62f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+            transform.parent.DOLocalRotate (new Vector3 (0, 0, 90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                transform.parent.DOLocalMove (new Vector3 (-7.28f, -1.73f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                    transform.parent.DOLocalRotate (new Vector3 (0, 0, 180f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                        transform.parent.DOLocalMove (new Vector3 (-4.61f, -1.73f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
                             // -90 is the same heading as 270, so the shortest turn from 180 is a
                             // plain quarter turn.
-                            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, -90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-4.61f, -0.62f, 0), 1).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                            transform.parent.DOLocalRotate (new Vector3 (0, 0, -90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                transform.parent.DOLocalMove (new Vector3 (-4.61f, -0.62f, 0), 1).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
                                     // Here the part is hidden before endAnim starts. The order has
                                     // no effect, since the coroutine runs on this component.
                                     part.SetActive (false);

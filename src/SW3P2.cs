@@ -15,13 +15,13 @@ public class SW3P2 : MonoBehaviour {
     void Start () {
         part.SetActive (true);
         // The first leg is timed at 1 s here, not 1.5 s as in SW2P2.
-        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-11.347f, -0.148f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-11.347f, -2.255f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                    transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, 180f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                        transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-9.184f, -2.255f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                            transform.transform.parent.gameObject.transform.DOLocalRotate (new Vector3 (0, 0, -90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
-                                transform.transform.parent.gameObject.transform.DOLocalMove (new Vector3 (-9.184f, -0.143f, 0), 1).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+        transform.parent.DOLocalMove (new Vector3 (-11.347f, -0.148f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+            transform.parent.DOLocalRotate (new Vector3 (0, 0, 90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                transform.parent.DOLocalMove (new Vector3 (-11.347f, -2.255f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                    transform.parent.DOLocalRotate (new Vector3 (0, 0, 180f), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                        transform.parent.DOLocalMove (new Vector3 (-9.184f, -2.255f, 0), 1f).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                            transform.parent.DOLocalRotate (new Vector3 (0, 0, -90), 1f, RotateMode.Fast).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
+                                transform.parent.DOLocalMove (new Vector3 (-9.184f, -0.143f, 0), 1).SetDelay (0f).SetEase (Ease.Linear).OnComplete (() => {
                                     StartCoroutine (endAnim ());
                                     part.SetActive (false);
                                 });
