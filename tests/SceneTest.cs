@@ -53,7 +53,8 @@ public abstract class SceneTest
     {
         var cam = Camera.main;
         var c = cam.transform.position;
-        Input.mousePosition = new Vector3(((world.x - c.x) / (10 * cam.aspect) + 0.5f) * Screen.width, ((world.y - c.y) / 10 + 0.5f) * Screen.height, 0);
+        float height = 2 * cam.orthographicSize;
+        Input.mousePosition = new Vector3(((world.x - c.x) / (height * cam.aspect) + 0.5f) * Screen.width, ((world.y - c.y) / height + 0.5f) * Screen.height, 0);
         g.SendMessage(message);
     }
 
