@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class SmallJobsTests : SceneTest
+public class SoundHandsAndTweensTests : SceneTest
 {
     [Fact]
     public void SoundManagerPlaysOneShotsAndLoops()
