@@ -41,7 +41,7 @@ else
 				// Deactivating this object ends further trigger calls, so the finish branch runs
 				// once.
 				gameObject.SetActive (false);
-				DG.Tweening.ShortcutExtensions.DOLocalJump (GameObject.Find ("NextBtn").transform, new Vector3 (3.62f, -2.47f, 0), 2f, 1, 0.5f, false).SetDelay (1f).SetEase (Ease.Linear).OnComplete (delegate {
+				GameObject.Find ("NextBtn").transform.DOLocalJump (new Vector3 (3.62f, -2.47f, 0), 2f, 1, 0.5f, false).SetDelay (1f).SetEase (Ease.Linear).OnComplete (delegate {
 				});
 				 // Picks one of the first four children; Random.Range with ints excludes 4, so
 				 // FinalParticles needs at least four children.

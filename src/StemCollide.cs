@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class StemCollide : MonoBehaviour {
-	public UnityEngine.GameObject[] btns;
+	public GameObject[] btns;
 	public GameObject part;
 	public GameObject PopUp;
 	// Use this for initialization

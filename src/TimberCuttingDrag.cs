@@ -98,7 +98,7 @@ public class TimberCuttingDrag :MonoBehaviour {
                 }
                 OnEnableFalse();
                     PCutter.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
-                    PCutter.GetComponent<SawEffect>().enabled = true; ;
+                    PCutter.GetComponent<SawEffect>().enabled = true;
                 
                     PCutter.transform.GetChild(0).gameObject.SetActive(true);
             }
