@@ -39,8 +39,8 @@ public class ColPencil : MonoBehaviour {
 
 			count++;
 
-				Destroy (GameObject.Find ("Masks").transform.parent.gameObject.transform.GetChild (0).gameObject);
-				Destroy (GameObject.Find ("Masks"));
+				Destroy (masks.transform.parent.gameObject.transform.GetChild (0).gameObject);
+				Destroy (masks);
 				// Hidden at once, so a touch handled in the same frame counts no second pass.
 				masks.SetActive (false);
 				// First pass shows the mark on the current wood.
